@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class LightManager : MonoBehaviour {
+	public Light[] LightLeft;
+	public Light[] LightRight;
+}

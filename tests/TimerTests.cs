@@ -1,0 +1,19 @@
+using UnityEngine;
+using Xunit;
+
+public class TimerTests
+{
+    [Fact] // job 39
+    public void ConvertSecondsToMinutes_shows_minutes_and_seconds()
+    {
+        Game.Start(1);
+        TImerScript.instance.ConvertSecondsToMinutes(125);
+        Game.Do("wait 0");
+        Assert.Equal("02 : 05", Game.Text("TimerText"));
+        TImerScript.instance.ConvertSecondsToMinutes(605);
+        Game.Do("wait 0");
+        Assert.Equal("10 : 05", Game.Text("TimerText"));
+        TImerScript.instance.ResetTImer();
+        Assert.Equal("00 : 00", Game.Text("TimerText"));
+    }
+}
