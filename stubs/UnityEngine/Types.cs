@@ -22,10 +22,7 @@ namespace UnityEngine
         public override string ToString() => $"({x}, {y}, {z})";
     }
 
-    public struct Quaternion
-    {
-        public float x, y, z, w;
-    }
+    public struct Quaternion { }
 
     public struct Rect
     {
@@ -34,8 +31,7 @@ namespace UnityEngine
 
     public struct Color
     {
-        public float r, g, b, a;
-        public static Color black => new Color { a = 1 };
+        public static Color black => new Color();
     }
 
     public static class Mathf

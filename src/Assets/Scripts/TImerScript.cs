@@ -65,7 +65,7 @@ public class TImerScript : MonoBehaviour {
             }
             if (!PlayManager.instance.MissionActive) {
                 startCounter = false;
-                timerText.text = "00 : 00";
+                ResetTImer();
             }
             
         }

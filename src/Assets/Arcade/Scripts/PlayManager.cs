@@ -676,6 +676,7 @@ public class PlayManager : MonoBehaviour
     //On Trigger of Taking Point 
     public void MissionUiTrigger()
     {
+        MissionActive = false;
         DoubleClaim.interactable = true;
         UIAnimation.instance.CompleteJob(); //Complete job Screen Appears
         MiniMap.SetActive(false);
@@ -1191,6 +1192,9 @@ public class PlayManager : MonoBehaviour
             MinMapObj.SetActive(true);
         }
         ActiveOnMissionTrailer();
+        MissionActive = true;
+        TImerScript.instance.ConvertSecondsToMinutes(NewGameManager.instance._gmMissionsLevels[NewGameManager.instance._currentCityNo]._missions[NewGameManager.instance._currMissionIndex]._timers * 60);
+        TImerScript.instance.startCounter = true;
         UIAnimation.instance.JobPageToGame();  // JobPage To Game
 
     }
@@ -1226,6 +1230,7 @@ public class PlayManager : MonoBehaviour
 
         int TrailerActive = NewGameManager.instance._gmMissionsLevels[Currentcityno]._missions[NewGameManager.instance._currMissionIndex]._trailerIndex;
 
+        PlayerTrailer[Currentcityno].SetActive(true);
         PlayerTrailer[Currentcityno].GetComponent<TrailerManager>().GetTrailer(TrailerActive);
     }
     public void TutorialSetting(int num)
@@ -1505,6 +1510,7 @@ public class PlayManager : MonoBehaviour
                 float jobTime = NewGameManager.instance._gmMissionsLevels[NewGameManager.instance._currentCityNo]._missions[NewGameManager.instance._currMissionIndex]._timers;
                 jobTime = jobTime / 4;
                 TImerScript.instance.minutes = jobTime;
+                TImerScript.instance.startCounter = true;
                 if (MissionActive)
                 {
                     QualityPanel.SetActive(true);
