@@ -11,7 +11,7 @@ static class Game
 {
     static StringWriter console;
 
-    // A new player with no saved data, in the given build scene (0 garage, 1 PlayOne, 2 Home).
+    // A new player with no saved data, one frame into the given build scene (0 garage, 1 PlayOne, 2 Home).
     public static void Start(int scene = 0)
     {
         PlayerPrefs.DeleteAll();
@@ -20,6 +20,7 @@ static class Game
         Console.SetOut(console);
         Scenes.Register();
         PlayerLoop.Load(scene);
+        PlayerLoop.Frame(Commands.FrameSeconds);
     }
 
     // Runs the commands and returns what they and the scripts printed.
@@ -40,4 +41,13 @@ static class Game
     public static string Text(string name) => Show(name).Split("text=\"")[1].Split('"')[0];
 
     public static bool Active(string name) => Show(name).StartsWith(name + ": active");
+
+    public static string Get(string name, string member) => Commands.Run($"get {name} {member}").Split(" = ", 2)[1];
+
+    // PlayOne, driving truck 3 in city 0, with the given job accepted.
+    public static void AcceptJob(int job)
+    {
+        Start(1);
+        Do("click PlayManager MissionPanelActivate", $"click MissionButton{job} SelectMission", "click PlayManager AcceptMission");
+    }
 }
