@@ -86,7 +86,8 @@ public static class Scenes
         pm.EffectSlider.value = 1;
         pm.MusicSlider.value = 1;
         pm.FuelSlider.maxValue = 100;
-        pm.HandBrake_UI.SetActive(false);
+        foreach (var hidden in new[] { pm.HandBrake_UI, pm.ModeSelectPanel, pm.DoublePrompt, pm.FreeCoinPrompt, pm.NoAdNotification, pm.NoCoinPromptPanel, pm.IAPSuccesPrompt, pm.SpacialOfferPanel })
+            hidden.SetActive(false);
         for (int i = 0; i < 3; i++) Make("LoadingDot" + i, pm.LoadingScreen.transform);
 
         for (int i = 0; i < 4; i++) MissionButton(i, pm.JobPanel.transform);
