@@ -23,7 +23,7 @@ static class Game
         PlayerLoop.Frame(Commands.FrameSeconds);
     }
 
-    // Runs the commands and returns what they and the scripts printed.
+    // Runs the commands and returns what they and the scripts printed; a script's exception fails the test.
     public static string Do(params string[] commands)
     {
         console.GetStringBuilder().Clear();
@@ -33,6 +33,7 @@ static class Game
             if (output != "") console.WriteLine(output);
             PlayerLoop.Frame(Commands.FrameSeconds);
         }
+        Xunit.Assert.DoesNotContain("exception:", console.ToString());
         return console.ToString();
     }
 

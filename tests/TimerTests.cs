@@ -10,9 +10,12 @@ public class TimerTests
         TImerScript.instance.ConvertSecondsToMinutes(125);
         Game.Do("wait 0");
         Assert.Equal("02 : 05", Game.Text("TimerText"));
-        TImerScript.instance.ConvertSecondsToMinutes(605);
-        Game.Do("wait 0");
-        Assert.Equal("10 : 05", Game.Text("TimerText"));
+        foreach (var (seconds, text) in new[] { (605, "10 : 05"), (615, "10 : 15"), (135, "02 : 15") })
+        {
+            TImerScript.instance.ConvertSecondsToMinutes(seconds);
+            Game.Do("wait 0");
+            Assert.Equal(text, Game.Text("TimerText"));
+        }
         TImerScript.instance.ResetTImer();
         Assert.Equal("00 : 00", Game.Text("TimerText"));
     }
