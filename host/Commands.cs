@@ -23,7 +23,7 @@ public static class Commands
                 case "click": return Click(Find(words[1]), words[2], words.Skip(3).ToArray());
                 case "set": return Set(Find(words[1]), words[2], words[3]);
                 case "get": return $"{words[1]}.{words[2]} = {Show(Member(Find(words[1]), words[2], out var owner).GetValue(owner))}";
-                case "trigger": PlayerLoop.Trigger(Find(words[1]), Find(words[2]).GetComponent<Collider>()); return "";
+                case "trigger": PlayerLoop.Trigger(Find(words[1]), Find(words[2]).GetComponent<Collider>() ?? throw new ArgumentException(words[2] + " has no Collider")); return "";
                 case "key": PlayerLoop.HoldKey(Enum.Parse<KeyCode>(words[1])); return "";
                 case "wait":
                     for (int i = (int)Math.Round(float.Parse(words[1], CultureInfo.InvariantCulture) / FrameSeconds); i > 0; i--) PlayerLoop.Frame(FrameSeconds);

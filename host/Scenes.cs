@@ -86,8 +86,9 @@ public static class Scenes
         pm.EffectSlider.value = 1;
         pm.MusicSlider.value = 1;
         pm.FuelSlider.maxValue = 100;
-        foreach (var hidden in new[] { pm.HandBrake_UI, pm.ModeSelectPanel, pm.DoublePrompt, pm.FreeCoinPrompt, pm.NoAdNotification, pm.NoCoinPromptPanel, pm.IAPSuccesPrompt, pm.SpacialOfferPanel })
+        foreach (var hidden in new[] { pm.GBI, pm.HandBrake_UI, pm.ModeSelectPanel, pm.DoublePrompt, pm.FreeCoinPrompt, pm.NoAdNotification, pm.NoCoinPromptPanel, pm.IAPSuccesPrompt, pm.SpacialOfferPanel })
             hidden.SetActive(false);
+        foreach (var icon in new[] { pm.HeadLight_On_UI, pm.LeftIn, pm.RightIn }) icon.GetComponent<Image>().enabled = false;
         for (int i = 0; i < 3; i++) Make("LoadingDot" + i, pm.LoadingScreen.transform);
 
         for (int i = 0; i < 4; i++) MissionButton(i, pm.JobPanel.transform);
@@ -146,6 +147,7 @@ public static class Scenes
         var lights = truck.AddComponent<LightManager>();
         lights.LightLeft = new[] { Make(truck.name + "LightLeft", truck.transform).AddComponent<Light>() };
         lights.LightRight = new[] { Make(truck.name + "LightRight", truck.transform).AddComponent<Light>() };
+        lights.LightLeft[0].enabled = lights.LightRight[0].enabled = false;
         var body = Make(truck.name + "Collider", truck.transform);
         body.tag = "mainTruck";
         body.AddComponent<Collider>();

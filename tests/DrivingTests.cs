@@ -84,6 +84,7 @@ public class DrivingTests
     public void GearChange_switches_forward_and_back()
     {
         Game.Start(1);
+        Assert.True(Game.Active("GFI") && !Game.Active("GBI"));
         Game.Do("click PlayManager GearChange");
         Assert.True(Game.Active("GBI"));
         Assert.False(Game.Active("GFI") || PlayManager.instance.GearUp);
@@ -96,6 +97,7 @@ public class DrivingTests
     public void HeadLightON_toggles_the_lights_and_their_icon()
     {
         Game.Start(1);
+        Assert.Contains("image=off", Game.Show("HeadLight_On_UI"));
         Game.Do("click PlayManager HeadLightON");
         Assert.Equal("True", Game.Get("Truck3", "headLightsOn"));
         Assert.Contains("image=on", Game.Show("HeadLight_On_UI"));
@@ -108,10 +110,14 @@ public class DrivingTests
     public void Indicators_blink_left_right_and_both_until_turned_off()
     {
         Game.Start(1);
+        Assert.Equal("False", Game.Get("Truck3LightLeft", "enabled"));
+        Assert.Equal("False", Game.Get("Truck3LightRight", "enabled"));
+        Assert.Contains("image=off", Game.Show("LeftIn"));
         Game.Do("click PlayManager TurnLeft", "wait 0.6");
         Assert.Equal("True", Game.Get("Truck3LightLeft", "enabled"));
         Assert.Contains("image=on", Game.Show("LeftIn"));
-        Assert.Equal("True", Game.Get("Truck3LightRight", "enabled"));
+        Assert.Contains("image=off", Game.Show("RightIn"));
+        Assert.Equal("False", Game.Get("Truck3LightRight", "enabled"));
         Game.Do("wait 0.5");
         Assert.Equal("False", Game.Get("Truck3LightLeft", "enabled"));
         Assert.Contains("image=off", Game.Show("LeftIn"));

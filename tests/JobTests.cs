@@ -86,6 +86,10 @@ public class JobTests
         Assert.Equal("True", Game.Get("Truck3", "isKinematic"));
         Game.Do("wait 0.6");
         Assert.Equal("False", Game.Get("Truck3", "isKinematic"));
+        string trailer = Game.Get("Truck3", "CurrentTrailer");
+        Game.Do("trigger PlayerTrailer0Trigger Truck3Collider");
+        Assert.Equal("False", Game.Get("Truck3", "isKinematic"));
+        Assert.Equal(trailer, Game.Get("Truck3", "CurrentTrailer"));
     }
 
     [Fact] // job 21

@@ -56,6 +56,7 @@ namespace UnityEngine
 
         public static void Frame(float seconds)
         {
+            if (sceneToLoad >= 0) Load(sceneToLoad);
             Time.deltaTime = seconds * Time.timeScale;
             clock += Time.deltaTime;
             frame++;
@@ -71,11 +72,11 @@ namespace UnityEngine
                 else if (frame >= r.resumeFrame && clock >= r.resumeAt - 1e-6) Step(r);
             }
             Send("LateUpdate");
-            if (sceneToLoad >= 0) Load(sceneToLoad);
         }
 
         public static void Trigger(GameObject target, Collider other)
         {
+            if (!target.activeInHierarchy || !other.gameObject.activeInHierarchy) return;
             foreach (var b in target.components.OfType<MonoBehaviour>().ToList()) Call(b, "OnTriggerEnter", other);
         }
 
