@@ -176,7 +176,7 @@ public static class Scenes
         CityName = Cities[city],
         CouriorType = Goods[m],
         CouriorCity = Cities[(city + 1) % 3],
-        ShowDistance = DropDistances[m] < 250 ? DropDistances[m] / 4 + " m" : DropDistances[m] / 250 + " km",
+        ShowDistance = DropDistances[m] < 250 ? DropDistances[m] * 4 + " m" : DropDistances[m] / 250 + " km",
         ShowTime = "Time = " + 4 * (m + 1) + " min",
         _cashPoints = 1000 * (m + 1),
         _trailerIndex = m % 3,

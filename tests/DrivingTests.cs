@@ -12,7 +12,7 @@ public class DrivingTests
         Assert.Equal("8 km", Game.Text("DistaceText"));
         Assert.InRange(PlayManager.instance.FuelSlider.value, 0.9f, 1.2f);
         Game.AcceptJob(0);
-        Assert.Equal("50 m", Game.Text("DistaceText"));
+        Assert.Equal("800 m", Game.Text("DistaceText"));
     }
 
     [Fact] // job 27

@@ -115,6 +115,9 @@ public class JobTests
         Assert.False(PlayManager.instance.MissionActive);
         Assert.Equal("00 : 00", Game.Text("TimerText"));
         Assert.Equal(0, PlayerPrefs.GetInt("DropCount"));
+        Game.Do("click PlayManager MissionUiTrigger");
+        Assert.Equal(1, PlayerPrefs.GetInt("DropCount"));
+        Assert.Equal(1, PlayerPrefs.GetInt("DropCountCity"));
     }
 
     [Fact] // job 23

@@ -30,6 +30,11 @@ public class MenuTests
         Assert.Equal(1, Time.timeScale);
         Assert.False(PlayManager.instance.PauseGame);
         Assert.True(Game.Active("MiniMap"));
+        Game.Do("set SettingsPage0 hasOnComplete true", "click UIAnimation GarageToSettings");
+        Assert.Equal(0, Time.timeScale);
+        Game.Start(0);
+        Game.Do("click UIAnimation GarageToSettings");
+        Assert.Equal(1, Time.timeScale);
     }
 
     [Fact] // job 7
@@ -69,11 +74,13 @@ public class MenuTests
     public void Info_panel_toggles_and_its_tween_plays()
     {
         Game.Start(0);
-        Game.Do("click PlayManager PanelSettings 11");
-        Assert.True(Game.Active("InfoPanel"));
         Game.Do("click UIAnimation InfoActive");
         Assert.True(Game.Active("InfoPanel"));
         Assert.Equal("True", Game.Get("InfoPanelTween", "playedForward"));
+        Game.Do("click UIAnimation InfoActive");
+        Assert.False(Game.Active("InfoPanel"));
+        Game.Do("click PlayManager PanelSettings 11");
+        Assert.True(Game.Active("InfoPanel"));
         Game.Do("click PlayManager PanelSettings 11");
         Assert.False(Game.Active("InfoPanel"));
         Assert.True(Game.Active("HomeGarage"));

@@ -254,10 +254,10 @@ public class UIAnimation : MonoBehaviour {
 	
 	public void InfoActive(){
 		if (PlayManager.instance.InfoPanel.activeInHierarchy) {
-			PlayManager.instance.InfoPanel.SetActive(true);
+			PlayManager.instance.InfoPanel.SetActive(false);
 		}
 		else{
-			PlayManager.instance.InfoPanel.SetActive(false);
+			PlayManager.instance.InfoPanel.SetActive(true);
 		}
 		InfoPanel.DOPlayForward ();
 		if (InfoPanel.hasOnComplete) {
@@ -321,7 +321,9 @@ public class UIAnimation : MonoBehaviour {
 		}		
 		
 		screenNum = 2;	
-		OnCompletePause ();
+		if (SceneManager.GetActiveScene ().name == "PlayOne" && Time.timeScale != 0) {
+			OnCompletePause ();
+		}
 		
 	}
 

@@ -690,6 +690,7 @@ public class PlayManager : MonoBehaviour
         else
         {
             dropCount = PlayerPrefs.GetInt("DropCount") + 1;
+            PlayerPrefs.SetInt("DropCount", dropCount);
 
         }
         if (!PlayerPrefs.HasKey("DropCountCity"))
@@ -699,6 +700,7 @@ public class PlayManager : MonoBehaviour
         else
         {
             dropCount = PlayerPrefs.GetInt("DropCountCity") + 1;
+            PlayerPrefs.SetInt("DropCountCity", dropCount);
 
         }
 
@@ -1573,7 +1575,7 @@ public class PlayManager : MonoBehaviour
             }
             else
             {
-                NewDistace = (int)_Distance / 4f;
+                NewDistace = (int)_Distance * 4f;
                 DistaceText.text = Mathf.Round(NewDistace).ToString() + " m";
             }
 
