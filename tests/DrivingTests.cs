@@ -3,7 +3,7 @@ using Xunit;
 
 public class DrivingTests
 {
-    [Fact] // job 26: distance in m under 250 units, in km from there
+    [Fact] // distance in m under 250 units, in km from there
     public void Speed_distance_and_fuel_show_while_driving_a_job()
     {
         Game.AcceptJob(1);
@@ -15,7 +15,7 @@ public class DrivingTests
         Assert.Equal("800 m", Game.Text("DistaceText"));
     }
 
-    [Fact] // job 27
+    [Fact]
     public void Speeding_in_the_60_to_80_band_is_fined_100_once()
     {
         Game.AcceptJob(1);
@@ -26,7 +26,7 @@ public class DrivingTests
         Assert.Equal("100", Game.Get("PlayManager", "Gold"));
     }
 
-    [Fact] // job 27: the bands, once per stretch, the limits themselves, no mission, too little gold
+    [Fact] // the bands, once per stretch, the limits themselves, no mission, too little gold
     public void Speed_fines_follow_the_bands()
     {
         Game.AcceptJob(1);
@@ -45,7 +45,7 @@ public class DrivingTests
         Assert.False(Game.Active("FinePanel"));
     }
 
-    [Fact] // job 28
+    [Fact]
     public void Timer_counts_down_runs_out_and_the_time_out_panel_offers_more_time_and_fuel()
     {
         Game.AcceptJob(0);
@@ -67,7 +67,7 @@ public class DrivingTests
         Assert.Equal(0, Time.timeScale);
     }
 
-    [Fact] // job 28: a minute rolls over; a delivered job stops the clock without a time-out
+    [Fact] // a minute rolls over; a delivered job stops the clock without a time-out
     public void Timer_rolls_over_a_minute_and_stops_when_the_job_ends()
     {
         Game.AcceptJob(0);
@@ -80,7 +80,7 @@ public class DrivingTests
         Assert.Equal(1, Time.timeScale);
     }
 
-    [Fact] // job 29
+    [Fact]
     public void GearChange_switches_forward_and_back()
     {
         Game.Start(1);
@@ -93,7 +93,7 @@ public class DrivingTests
         Assert.False(Game.Active("GBI"));
     }
 
-    [Fact] // job 30
+    [Fact]
     public void HeadLightON_toggles_the_lights_and_their_icon()
     {
         Game.Start(1);
@@ -106,7 +106,7 @@ public class DrivingTests
         Assert.Contains("image=off", Game.Show("HeadLight_On_UI"));
     }
 
-    [Fact] // job 31
+    [Fact]
     public void Indicators_blink_left_right_and_both_until_turned_off()
     {
         Game.Start(1);
@@ -131,7 +131,7 @@ public class DrivingTests
         Assert.Contains("image=on", Game.Show("RightIn"));
     }
 
-    [Fact] // job 32
+    [Fact]
     public void Handbrake_freezes_and_frees_the_truck()
     {
         Game.Start(1);
@@ -143,14 +143,14 @@ public class DrivingTests
         Assert.Equal("None", Game.Get("Truck3", "constraints"));
     }
 
-    [Fact] // job 33
+    [Fact]
     public void Horn_plays()
     {
         Game.Start(1);
         Assert.Contains("Truck3Horn sound plays", Game.Do("click PlayManager HornPlay"));
     }
 
-    [Fact] // job 34
+    [Fact]
     public void Camera_view_6_hides_the_HUD_and_driver_and_StartCameraUI_picks_the_panels()
     {
         Game.Start(1);
@@ -164,7 +164,7 @@ public class DrivingTests
         Assert.True(Game.Active("PlayPanel"));
     }
 
-    [Fact] // job 35
+    [Fact]
     public void Minimap_anchors_follow_full_screen()
     {
         Game.Start(1);
@@ -176,7 +176,7 @@ public class DrivingTests
         Assert.Equal("(0.5, 0.5)", Game.Get("MiniMap", "anchorMin"));
     }
 
-    [Fact] // job 36
+    [Fact]
     public void Steering_modes_and_pause()
     {
         Game.Start(1);

@@ -3,7 +3,7 @@ using Xunit;
 
 public class JobTests
 {
-    [Fact] // job 16
+    [Fact]
     public void MissionPanelActivate_opens_the_job_page()
     {
         Game.Start(1);
@@ -13,7 +13,7 @@ public class JobTests
         Assert.Equal("True", Game.Get("JobPage0", "playedForward"));
     }
 
-    [Fact] // job 17
+    [Fact]
     public void Job_buttons_show_the_open_jobs_and_a_click_selects_one()
     {
         Game.Start(1);
@@ -27,7 +27,7 @@ public class JobTests
         Assert.Contains("interactable=true", Game.Show("AcceptButton"));
     }
 
-    [Fact] // job 17: a job is locked while its lock image shows, unless the purchase flag (set by the test) unlocks all
+    [Fact] // a job is locked while its lock image shows, unless the purchase flag (set by the test) unlocks all
     public void Locked_jobs_cannot_be_chosen_unless_all_jobs_are_unlocked()
     {
         Game.Start(1);
@@ -44,7 +44,7 @@ public class JobTests
         Assert.Contains("image=off", Game.Show("MissionButton3Lock"));
     }
 
-    [Fact] // job 18
+    [Fact]
     public void AcceptMission_starts_the_job_with_its_trailer_and_timer()
     {
         Game.AcceptJob(1);
@@ -58,7 +58,7 @@ public class JobTests
         Assert.Equal("07 : 58", Game.Text("TimerText"));
     }
 
-    [Fact] // job 19
+    [Fact]
     public void DeclineMission_goes_back_to_driving_and_the_job_point_returns_after_10_seconds()
     {
         Game.Start(1);
@@ -74,7 +74,7 @@ public class JobTests
         Assert.False(PlayManager.instance.MissionActive);
     }
 
-    [Fact] // job 20
+    [Fact]
     public void The_trucks_collider_picks_up_the_trailer_and_nothing_else_does()
     {
         Game.AcceptJob(1);
@@ -92,7 +92,7 @@ public class JobTests
         Assert.Equal(trailer, Game.Get("Truck3", "CurrentTrailer"));
     }
 
-    [Fact] // job 21
+    [Fact]
     public void GetGoodsInfo_shows_the_current_job()
     {
         Game.AcceptJob(1);
@@ -104,7 +104,7 @@ public class JobTests
         Assert.False(Game.Active("GoodsInfoPanel"));
     }
 
-    [Fact] // job 22
+    [Fact]
     public void Delivery_shows_the_complete_page_and_ends_the_mission()
     {
         Game.AcceptJob(1);
@@ -120,7 +120,7 @@ public class JobTests
         Assert.Equal(1, PlayerPrefs.GetInt("DropCountCity"));
     }
 
-    [Fact] // job 23
+    [Fact]
     public void MissionContinue_offers_the_double_then_returns_to_driving_for_a_second_job()
     {
         Game.AcceptJob(1);
@@ -136,7 +136,7 @@ public class JobTests
         Assert.True(Game.Active("Truck3Loader0"));
     }
 
-    [Fact] // job 23: without the double offer the page closes at once
+    [Fact] // without the double offer the page closes at once
     public void MissionContinue_without_the_double_goes_straight_back()
     {
         Game.AcceptJob(0);
@@ -145,7 +145,7 @@ public class JobTests
         Assert.True(Game.Active("PlayPanel"));
     }
 
-    [Fact] // job 24: what a completed purchase calls; the host refuses it
+    [Fact] // what a completed purchase calls; the host refuses it
     public void UnclockAllJobs_opens_the_locked_jobs()
     {
         Game.Start(1);
@@ -159,7 +159,7 @@ public class JobTests
         Assert.Equal("3000", Game.Text("MissionButton2Cost"));
     }
 
-    [Fact] // job 25
+    [Fact]
     public void GetDamageFine_takes_the_lost_share_of_the_jobs_cash()
     {
         Game.AcceptJob(1);

@@ -3,7 +3,7 @@ using Xunit;
 
 public class MenuTests
 {
-    [Fact] // job 5
+    [Fact]
     public void Store_opens_and_closes_back_to_the_garage()
     {
         Game.Start(0);
@@ -17,7 +17,7 @@ public class MenuTests
         Assert.Equal("0", Game.Get("UIAnimation", "screenNum"));
     }
 
-    [Fact] // job 6
+    [Fact]
     public void Settings_pause_the_drive_and_closing_them_resumes_it()
     {
         Game.Start(1);
@@ -37,7 +37,7 @@ public class MenuTests
         Assert.Equal(1, Time.timeScale);
     }
 
-    [Fact] // job 7
+    [Fact]
     public void Exit_menu_opens_by_Escape_or_button_goes_back_to_the_game_and_quits()
     {
         Game.Start(0);
@@ -55,7 +55,7 @@ public class MenuTests
         Assert.Equal(1, PlayerPrefs.GetInt("ChartBoostOn"));
     }
 
-    [Theory] // job 7: ExitToGame goes back to the screen that the exit menu came from
+    [Theory] // ExitToGame goes back to the screen that the exit menu came from
     [InlineData(0, "HomeGarage")]
     [InlineData(1, "StorePanel")]
     [InlineData(2, "HomeGarage")]
@@ -70,7 +70,7 @@ public class MenuTests
         Assert.Equal(1, Time.timeScale);
     }
 
-    [Fact] // job 8
+    [Fact]
     public void Info_panel_toggles_and_its_tween_plays()
     {
         Game.Start(0);
@@ -86,7 +86,7 @@ public class MenuTests
         Assert.True(Game.Active("HomeGarage"));
     }
 
-    [Fact] // job 9
+    [Fact]
     public void City_map_and_mode_select_open_and_cancel()
     {
         Game.Start(0);

@@ -3,7 +3,7 @@ using Xunit;
 
 public class OtherTests
 {
-    [Fact] // job 37
+    [Fact]
     public void Truck_sounds_follow_the_sliders_and_PlayMusic_toggles()
     {
         Game.Start(0);
@@ -16,7 +16,7 @@ public class OtherTests
         Assert.Equal("False", Game.Get("Truck3Music", "playOnAwake"));
     }
 
-    [Fact] // job 38
+    [Fact]
     public void Complete_page_counters_count_up_and_jump()
     {
         Game.AcceptJob(0);
@@ -31,7 +31,7 @@ public class OtherTests
         Assert.Equal("$600", Game.Text("TrafficViolationCharges"));
     }
 
-    [Fact] // job 40
+    [Fact]
     public void Signed_out_player_is_a_guest_with_the_guest_image()
     {
         Game.Start(0);
@@ -42,7 +42,7 @@ public class OtherTests
         Assert.Equal("Walcome Guest", Game.Text("PlayerNameText"));
     }
 
-    [Fact] // job 40: signed out, a saved name is kept
+    [Fact] // signed out, a saved name is kept
     public void Signed_out_player_keeps_a_saved_name()
     {
         Game.Start(0);
@@ -51,7 +51,7 @@ public class OtherTests
         Assert.Equal("Ann", Game.Text("PlayerNameText"));
     }
 
-    [Fact] // job 41: each scene checks its own purchase flag (set here by the test alone)
+    [Fact] // each scene checks its own purchase flag (set here by the test alone)
     public void Purchase_screens_show_until_bought()
     {
         Game.Start(0);
@@ -73,7 +73,7 @@ public class OtherTests
         Assert.True(Game.Active("ModeSelectPanel"));
     }
 
-    [Fact] // job 42
+    [Fact]
     public void ResetSaveData_MoreGames_and_SceneOne()
     {
         Game.Start(0);
@@ -84,7 +84,7 @@ public class OtherTests
         Assert.Equal("SolidColor", Game.Get("MainCamera", "clearFlags"));
     }
 
-    [Fact] // job 43
+    [Fact]
     public void Respawn_pick_points_city_and_tutorial()
     {
         Game.Start(1);

@@ -5,7 +5,7 @@ using Xunit;
 
 public class SceneTests
 {
-    [Fact] // job 1
+    [Fact]
     public void Garage_starts_with_menu_version_guest_and_gold()
     {
         Game.Start(0);
@@ -18,7 +18,7 @@ public class SceneTests
         Assert.True(Game.Active("SpacialOfferButton"));
     }
 
-    [Fact] // job 2
+    [Fact]
     public void Scene_flow_from_garage_through_map_mode_city_home_and_play_back_to_garage()
     {
         Game.Start(0);
@@ -40,7 +40,7 @@ public class SceneTests
         Assert.Equal(0, PlayerPrefs.GetInt("ThisScene"));
     }
 
-    [Fact] // job 2
+    [Fact]
     public void Loading_screen_adds_a_dot_a_second_and_Retry_reloads_the_city()
     {
         Game.Start(0);
@@ -60,7 +60,7 @@ public class SceneTests
         Assert.Equal("PlayOne", Game.Do("scene").Trim());
     }
 
-    [Fact] // job 3
+    [Fact]
     public void Challenging_mode_rewards_a_random_city_then_plays_with_trailer_1_and_no_free_mode_objects()
     {
         Game.Start(0);
@@ -74,7 +74,7 @@ public class SceneTests
         Assert.False(Game.Active("Truck3Loader0"));
     }
 
-    [Fact] // job 4
+    [Fact]
     public void PlayOne_starts_the_truck_at_the_city_spawn_with_its_jobs_and_pick_points()
     {
         Game.Start(0);

@@ -3,7 +3,7 @@ using Xunit;
 
 public class TimerTests
 {
-    [Fact] // job 39
+    [Fact]
     public void ConvertSecondsToMinutes_shows_minutes_and_seconds()
     {
         Game.Start(1);

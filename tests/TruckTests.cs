@@ -3,7 +3,7 @@ using Xunit;
 
 public class TruckTests
 {
-    [Fact] // job 10
+    [Fact]
     public void Gold_is_added_set_and_read_back_from_the_save()
     {
         Game.Start(0);
@@ -16,7 +16,7 @@ public class TruckTests
         Assert.Equal("42", Game.Get("PlayManager", "Gold"));
     }
 
-    [Fact] // job 11
+    [Fact]
     public void Truck_panel_shows_price_and_buy_or_drive()
     {
         Game.Start(2);
@@ -30,7 +30,7 @@ public class TruckTests
         Assert.Contains("interactable=true", Game.Show("DriveButton"));
     }
 
-    [Fact] // job 11: the purchase flags, set here by the test alone
+    [Fact] // the purchase flags, set here by the test alone
     public void Purchase_flags_free_the_Giant_Defender_or_every_truck()
     {
         Game.Start(2);
@@ -45,7 +45,7 @@ public class TruckTests
         Assert.False(Game.Active("BuyInGarage"));
     }
 
-    [Fact] // job 12
+    [Fact]
     public void BuyTruck_with_gold_frees_it_and_saves_its_price()
     {
         Game.Start(2);
@@ -57,7 +57,7 @@ public class TruckTests
         Assert.Contains("interactable=true", Game.Show("DriveButton"));
     }
 
-    [Fact] // job 12
+    [Fact]
     public void BuyTruck_with_too_little_gold_prompts_and_leads_to_the_store()
     {
         Game.Start(2);
@@ -70,7 +70,7 @@ public class TruckTests
         Assert.True(Game.Active("StorePanel"));
     }
 
-    [Fact] // job 13
+    [Fact]
     public void TruckNext_and_TruckPrev_wrap_and_the_panel_opens_and_closes()
     {
         Game.Start(2);
@@ -92,7 +92,7 @@ public class TruckTests
         Assert.True(Game.Active("PlayPanel") && Game.Active("MiniMap"));
     }
 
-    [Fact] // job 14
+    [Fact]
     public void TruckConfig_shows_the_bars_of_the_current_truck()
     {
         Game.Start(2);
@@ -103,7 +103,7 @@ public class TruckTests
         Assert.False(Game.Active("Speed2") || Game.Active("Handling3"));
     }
 
-    [Fact] // job 15
+    [Fact]
     public void TrailerNext_and_TrailerPre_wrap_and_TrailerSet_hitches_one()
     {
         Game.Start(1);
