@@ -908,7 +908,7 @@ public class PlayManager : MonoBehaviour
         FreeCoinPrompt.SetActive(Active);
         if (Active == false)
         {
-            UIAnimation.instance.ModeSelectNum(0); ;
+            UIAnimation.instance.ModeSelectNum(0);
         }
     }
     public void NoAdNotificationActive(bool Active)
@@ -2240,17 +2240,17 @@ public class PlayManager : MonoBehaviour
         for (int a = 0; a < CourierCompany.Length; a++)
         {
 
-            TrailerImage[a].sprite = TrailerSprite[NewGameManager.instance._gmMissionsLevels[(int)Currentcityno]._missions[a]._trailerIndex];
+            TrailerImage[a].sprite = TrailerSprite[NewGameManager.instance._gmMissionsLevels[Currentcityno]._missions[a]._trailerIndex];
         }
         for (int a = 0; a < CourierCompany.Length; a++)
         {
-            CourierCompany[a].text = NewGameManager.instance._gmMissionsLevels[(int)Currentcityno]._missions[a].CouriorCompany;
-            CourierName[a].text = NewGameManager.instance._gmMissionsLevels[(int)Currentcityno]._missions[a].CityName;
-            CourierType[a].text = NewGameManager.instance._gmMissionsLevels[(int)Currentcityno]._missions[a].CouriorType;
-            TypeName[a].text = NewGameManager.instance._gmMissionsLevels[(int)Currentcityno]._missions[a].CouriorCity;
-            CourierDest[a].text = NewGameManager.instance._gmMissionsLevels[(int)Currentcityno]._missions[a].ShowDistance;
-            CourierTime[a].text = NewGameManager.instance._gmMissionsLevels[(int)Currentcityno]._missions[a].ShowTime;
-            CostText[a].text = "$" + NewGameManager.instance._gmMissionsLevels[(int)Currentcityno]._missions[a]._cashPoints.ToString();
+            CourierCompany[a].text = NewGameManager.instance._gmMissionsLevels[Currentcityno]._missions[a].CouriorCompany;
+            CourierName[a].text = NewGameManager.instance._gmMissionsLevels[Currentcityno]._missions[a].CityName;
+            CourierType[a].text = NewGameManager.instance._gmMissionsLevels[Currentcityno]._missions[a].CouriorType;
+            TypeName[a].text = NewGameManager.instance._gmMissionsLevels[Currentcityno]._missions[a].CouriorCity;
+            CourierDest[a].text = NewGameManager.instance._gmMissionsLevels[Currentcityno]._missions[a].ShowDistance;
+            CourierTime[a].text = NewGameManager.instance._gmMissionsLevels[Currentcityno]._missions[a].ShowTime;
+            CostText[a].text = "$" + NewGameManager.instance._gmMissionsLevels[Currentcityno]._missions[a]._cashPoints.ToString();
         }
         CityName = CurCityName[NewGameManager.instance._currentCityNo];
         CityNameText.text = "Selected City " + CityName;
