@@ -62,7 +62,7 @@ public static class Scenes
 
         pm.TruckName = new[] { "Road Runner", "Heavy Hauler", "Titan", "Giant Defender" };
         pm.TruckPrice = new[] { 0, 500, 1000, 2000 };
-        pm.playerTruck = Enumerable.Range(0, 4).Select(Truck).ToArray();
+        pm.playerTruck = Enumerable.Range(0, pm.TruckName.Length).Select(Truck).ToArray();
         pm.playerIns = pm.playerTruck[3];
         pm.PlayerRB = pm.playerIns.GetComponent<Rigidbody>();
         pm.TManager = pm.playerIns.GetComponent<TrailerManager>();
@@ -70,16 +70,16 @@ public static class Scenes
         pm.PlayerControle = pm.playerIns.GetComponent<RCCCarControllerV2>();
 
         pm.CurCityName = Cities;
-        pm.SpawnPoints = Enumerable.Range(0, 3).Select(c => Make("SpawnPoint" + c, null, 10000 * c)).ToArray();
+        pm.SpawnPoints = Enumerable.Range(0, Cities.Length).Select(c => Make("SpawnPoint" + c, null, 10000 * c)).ToArray();
         pm.SpawnPoint = pm.SpawnPoints[0];
-        pm.PlayerTrailer = Enumerable.Range(0, 3).Select(Trailer).ToArray();
-        pm.PickPoints = Enumerable.Range(0, 3).Select(c => Make("PickPoint" + c, null, 10000 * c + 50)).ToArray();
+        pm.PlayerTrailer = Enumerable.Range(0, Cities.Length).Select(Trailer).ToArray();
+        pm.PickPoints = Enumerable.Range(0, Cities.Length).Select(c => Make("PickPoint" + c, null, 10000 * c + 50)).ToArray();
         foreach (var pickPoint in pm.PickPoints) Make(pickPoint.name + "Icon", pickPoint.transform).AddComponent<bl_MiniMapItem>();
         pm.currentMissionTrigger = Make("currentMissionTrigger");
         pm.FreeModeObjects = new List<GameObject> { Make("FreeModeObject0"), Make("FreeModeObject1") };
         pm.InCityLimit = 60;
         pm.OutCityLimit = 80;
-        gm._gmMissionsLevels = Enumerable.Range(0, 3).Select(c => new MissionsLevel { _missions = Enumerable.Range(0, 4).Select(m => Mission(c, m)).ToArray() }).ToArray();
+        gm._gmMissionsLevels = Enumerable.Range(0, Cities.Length).Select(c => new MissionsLevel { _missions = Enumerable.Range(0, 4).Select(m => Mission(c, m)).ToArray() }).ToArray();
 
         Fill(pm);
         Fill(ui);
@@ -175,7 +175,7 @@ public static class Scenes
         CouriorCompany = Companies[m],
         CityName = Cities[city],
         CouriorType = Goods[m],
-        CouriorCity = Cities[(city + 1) % 3],
+        CouriorCity = Cities[(city + 1) % Cities.Length],
         ShowDistance = DropDistances[m] < 250 ? DropDistances[m] * 4 + " m" : DropDistances[m] / 250 + " km",
         ShowTime = "Time = " + 4 * (m + 1) + " min",
         _cashPoints = 1000 * (m + 1),
