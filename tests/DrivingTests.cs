@@ -49,14 +49,14 @@ public class DrivingTests
     public void Timer_counts_down_runs_out_and_the_time_out_panel_offers_more_time_and_fuel()
     {
         Game.AcceptJob(0);
-        Game.Do("wait 1");
+        Game.Do("wait 0.4");
         Assert.Equal("03 : 59", Game.Text("TimerText"));
         TImerScript.instance.ConvertSecondsToMinutes(2);
         Game.Do("wait 2.5");
         Assert.True(Game.Active("TimeOutPanel") && Game.Active("QualityPanel"));
         Assert.False(Game.Active("TimerPanel"));
         Assert.Equal(0, Time.timeScale);
-        Game.Do("click PlayManager PanelSettings 23", "wait 2");
+        Game.Do("click PlayManager PanelSettings 23", "wait 1.5");
         Assert.Equal(1, Time.timeScale);
         Assert.Equal("00 : 58", Game.Text("TimerText"));
         float fuel = PlayManager.instance.FuelSlider.value;
@@ -72,7 +72,7 @@ public class DrivingTests
     {
         Game.AcceptJob(0);
         TImerScript.instance.ConvertSecondsToMinutes(61);
-        Game.Do("wait 2.2");
+        Game.Do("wait 1.8");
         Assert.Equal("00 : 59", Game.Text("TimerText"));
         Game.Do("click PlayManager MissionUiTrigger", "wait 61");
         Assert.Equal("00 : 00", Game.Text("TimerText"));

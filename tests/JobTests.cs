@@ -54,7 +54,7 @@ public class JobTests
         Assert.True(Game.Active("PlayerTrailer0") && Game.Active("PlayerTrailer0Loader1"));
         Assert.False(Game.Active("PlayerTrailer0Loader0"));
         Assert.True(PlayManager.instance.MissionActive);
-        Game.Do("wait 2");
+        Game.Do("wait 1.5");
         Assert.Equal("07 : 58", Game.Text("TimerText"));
     }
 

@@ -48,6 +48,10 @@ public class MenuTests
         Assert.False(Game.Active("ExitPanel"));
         Assert.True(Game.Active("HomeGarage"));
         Assert.Equal("False", Game.Get("ExitMenu0", "playedForward"));
+        Game.Do("key Escape");
+        Commands.Run("click PlayManager ExitToGame");
+        Game.Do("key Escape");
+        Assert.False(Game.Active("ExitPanel"));
         Game.Do("click UIAnimation ExitOnButton");
         Assert.True(Game.Active("ExitPanel"));
         Game.Do("click PlayManager QuitGame");

@@ -38,6 +38,8 @@ public class OtherTests
         Assert.Same(PlayManager.instance.PlayerGuestImage, PlayManager.instance.PlayerImage.sprite);
         Game.Do("click PlayManager GoogleIniti");
         Assert.Equal("Guest_3", Game.Text("PlayerNameText"));
+        Game.Do("set PlayManager Gold 10000", "click PlayManager PlayerUpdate");
+        Assert.False(PlayerPrefs.HasKey("cash1") || PlayerPrefs.HasKey("cash2"));
         Game.Do("click PlayManager showMyAchievement");
         Assert.Equal("Walcome Guest", Game.Text("PlayerNameText"));
     }
@@ -49,6 +51,8 @@ public class OtherTests
         PlayerPrefs.SetString("name", "Ann");
         Game.Do("click PlayManager HomeCall");
         Assert.Equal("Ann", Game.Text("PlayerNameText"));
+        Game.Do("click PlayManager GoogleIniti");
+        Assert.Equal("Ann", PlayerPrefs.GetString("name"));
     }
 
     [Fact] // each scene checks its own purchase flag (set here by the test alone)

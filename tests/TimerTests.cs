@@ -16,6 +16,8 @@ public class TimerTests
             Game.Do("wait 0");
             Assert.Equal(text, Game.Text("TimerText"));
         }
+        Game.Do("set TimerText seconds 9.3");
+        Assert.Equal("02 : 09", Game.Text("TimerText"));
         TImerScript.instance.ResetTImer();
         Assert.Equal("00 : 00", Game.Text("TimerText"));
     }

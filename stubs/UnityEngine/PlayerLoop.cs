@@ -22,6 +22,7 @@ namespace UnityEngine
         internal static List<Routine> routines = new List<Routine>();
         internal static readonly Dictionary<int, (string name, Action build)> scenes = new Dictionary<int, (string, Action)>();
         internal static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>();
+        internal static readonly HashSet<KeyCode> lastKeys = new HashSet<KeyCode>();
         static readonly HashSet<KeyCode> nextKeys = new HashSet<KeyCode>();
         internal static string sceneName = "";
         static bool loaded;
@@ -60,6 +61,8 @@ namespace UnityEngine
             Time.deltaTime = seconds * Time.timeScale;
             clock += Time.deltaTime;
             frame++;
+            lastKeys.Clear();
+            lastKeys.UnionWith(keys);
             keys.Clear();
             keys.UnionWith(nextKeys);
             nextKeys.Clear();

@@ -68,7 +68,7 @@ namespace UnityEngine
 
     public static class Input
     {
-        public static bool GetKey(KeyCode key) => PlayerLoop.keys.Contains(key);
+        public static bool GetKeyDown(KeyCode key) => PlayerLoop.keys.Contains(key) && !PlayerLoop.lastKeys.Contains(key);
     }
 
     public static class PlayerPrefs

@@ -43,7 +43,7 @@ public class TImerScript : MonoBehaviour {
                 {
                     if (minutes > 0)
                     {
-                        seconds = 60;
+                        seconds += 60 - Time.deltaTime;
                         minutes = minutes - 1;
                     }
 
@@ -69,22 +69,22 @@ public class TImerScript : MonoBehaviour {
             }
             
         }
-        if (minutes < 10 && seconds > 9)
+        if (minutes < 10 && seconds >= 10)
         {
-            timerText.text = "0" + minutes.ToString() + " : " + seconds.ToString("f0");
+            timerText.text = "0" + minutes.ToString() + " : " + ((int)seconds).ToString();
 
         }
         else if (minutes > 9 && seconds < 10)
         {
-            timerText.text = minutes.ToString() + " : 0" + seconds.ToString("f0");
+            timerText.text = minutes.ToString() + " : 0" + ((int)seconds).ToString();
         }
         else if (minutes < 10 && seconds < 10)
         {
-            timerText.text = "0" + minutes.ToString() + " : 0" + seconds.ToString("f0");
+            timerText.text = "0" + minutes.ToString() + " : 0" + ((int)seconds).ToString();
         }
         else
         {
-            timerText.text = minutes.ToString() + " : " + seconds.ToString("f0");
+            timerText.text = minutes.ToString() + " : " + ((int)seconds).ToString();
 
         }
     }

@@ -49,7 +49,7 @@ public class UIAnimation : MonoBehaviour {
 
     void LateUpdate () {
 
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             if (SceneManager.GetActiveScene().name == "garage")
             {

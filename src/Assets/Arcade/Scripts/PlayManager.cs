@@ -427,6 +427,7 @@ public class PlayManager : MonoBehaviour
         {
 
             //is connected
+            PlayerPrefs.SetString("name", Social.localUser.userName);
             PlayerNameText.text = PlayerPrefs.GetString("name");
             if (PlayerNameText.text == string.Empty)
             {
@@ -437,7 +438,6 @@ public class PlayManager : MonoBehaviour
         else
         {
 
-            PlayerPrefs.SetString("name", Social.localUser.userName);
             PlayerNameText.text = PlayerPrefs.GetString("name");
             if (PlayerNameText.text == string.Empty || PlayerNameText.text == null)
             {
@@ -712,7 +712,10 @@ public class PlayManager : MonoBehaviour
 
                 Social.ReportProgress("ACHIEVEMENT_ID_1", 100, (bool success) =>
                 {
-                    PlayerPrefs.SetInt("FirstJobDone", 1);
+                    if (success)
+                    {
+                        PlayerPrefs.SetInt("FirstJobDone", 1);
+                    }
                 });
             }
         }
@@ -728,7 +731,10 @@ public class PlayManager : MonoBehaviour
                     {
                         Social.ReportProgress("ACHIEVEMENT_ID_2", 100, (bool success) =>
                         {
-                            PlayerPrefs.SetInt("drop2", 1);
+                            if (success)
+                            {
+                                PlayerPrefs.SetInt("drop2", 1);
+                            }
                         });
                     }
                 }
@@ -743,7 +749,10 @@ public class PlayManager : MonoBehaviour
                 {
                     Social.ReportProgress("ACHIEVEMENT_ID_3", 100, (bool success) =>
                     {
-                        PlayerPrefs.SetInt("dropcity4", 1);
+                        if (success)
+                        {
+                            PlayerPrefs.SetInt("dropcity4", 1);
+                        }
                     });
                 }
 
@@ -757,7 +766,10 @@ public class PlayManager : MonoBehaviour
                 {
                     Social.ReportProgress("ACHIEVEMENT_ID_2", 100, (bool success) =>
                     {
-                        PlayerPrefs.SetInt("drop5", 1);
+                        if (success)
+                        {
+                            PlayerPrefs.SetInt("drop5", 1);
+                        }
 
                     });
                 }
@@ -772,7 +784,10 @@ public class PlayManager : MonoBehaviour
                 {
                     Social.ReportProgress("ACHIEVEMENT_ID_4", 100, (bool success) =>
                     {
-                        PlayerPrefs.SetInt("twin", 1);
+                        if (success)
+                        {
+                            PlayerPrefs.SetInt("twin", 1);
+                        }
                     });
                 }
             }
@@ -829,8 +844,8 @@ public class PlayManager : MonoBehaviour
     {
         GameContinue();
 
-        PlayerPrefs.SetInt("ThisScene", 0);
         ActiveScene = PlayerPrefs.GetInt("ThisScene");
+        PlayerPrefs.SetInt("ThisScene", 0);
         UIAnimation.instance.FadePanel.DOPlayBackwards();
         if (ActiveScene == 1)
         {
@@ -1089,29 +1104,38 @@ public class PlayManager : MonoBehaviour
 
                         Social.ReportProgress("ACHIEVEMENT_ID_1", 100, (bool success) =>
                         {
-                            PlayerPrefs.SetInt("FirstBuy", 1);
+                            if (success)
+                            {
+                                PlayerPrefs.SetInt("FirstBuy", 1);
+                            }
                         });
                     }
                 }
-                else if (PlayerPrefs.GetInt("Truck1") == 1)
+                else if (PlayerPrefs.GetInt("Truck1") == 0)
                 {
                     if (Social.localUser.authenticated)
                     {
 
                         Social.ReportProgress("ACHIEVEMENT_ID_1", 100, (bool success) =>
                         {
-                            PlayerPrefs.SetInt("FirstBuy", 1);
+                            if (success)
+                            {
+                                PlayerPrefs.SetInt("FirstBuy", 1);
+                            }
                         });
                     }
                 }
-                else if (PlayerPrefs.GetInt("Truck2") == 1)
+                else if (PlayerPrefs.GetInt("Truck2") == 0)
                 {
                     if (Social.localUser.authenticated)
                     {
 
                         Social.ReportProgress("ACHIEVEMENT_ID_1", 100, (bool success) =>
                         {
-                            PlayerPrefs.SetInt("FirstBuy", 1);
+                            if (success)
+                            {
+                                PlayerPrefs.SetInt("FirstBuy", 1);
+                            }
                         });
                     }
                 }
@@ -1216,7 +1240,10 @@ public class PlayManager : MonoBehaviour
 
                     Social.ReportProgress("ACHIEVEMENT_ID_1", 100, (bool success) =>
                     {
-                        PlayerPrefs.SetInt("FirstJobDone", 1);
+                        if (success)
+                        {
+                            PlayerPrefs.SetInt("FirstJobDone", 1);
+                        }
                     });
                 }
             }
@@ -1655,7 +1682,10 @@ public class PlayManager : MonoBehaviour
 
                                     Social.ReportProgress("ACHIEVEMENT_ID_5", 100, (bool success) =>
                                     {
-                                        PlayerPrefs.SetInt("whizz", 1);
+                                        if (success)
+                                        {
+                                            PlayerPrefs.SetInt("whizz", 1);
+                                        }
 
                                     });
                                 }
@@ -1712,7 +1742,10 @@ public class PlayManager : MonoBehaviour
 
                     Social.ReportProgress("ACHIEVEMENT_ID_6", 100, (bool success) =>
                     {
-                        PlayerPrefs.SetInt("expert", 1);
+                        if (success)
+                        {
+                            PlayerPrefs.SetInt("expert", 1);
+                        }
                     });
                 }
             }
@@ -1920,7 +1953,10 @@ public class PlayManager : MonoBehaviour
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_1", 100, (bool success) =>
                 {
-                    PlayerPrefs.SetInt("cash1", 1);
+                    if (success)
+                    {
+                        PlayerPrefs.SetInt("cash1", 1);
+                    }
                 });
             }
         }
@@ -1930,7 +1966,10 @@ public class PlayManager : MonoBehaviour
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_7", 100, (bool success) =>
                 {
-                    PlayerPrefs.SetInt("cash2", 1);
+                    if (success)
+                    {
+                        PlayerPrefs.SetInt("cash2", 1);
+                    }
                 });
             }
         }
